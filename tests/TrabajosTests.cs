@@ -48,6 +48,18 @@ public class TrabajosTests
         return cancelacion.Ack;
     }
 
+    /// <summary>Runs a cancellation whose key file is missing; the error names it and the certificate file is closed again.</summary>
+    private static void SinLlaveCierraElCertificado(string cadena, Action<TimbrarCFDI_FD> cancelar)
+    {
+        string carpeta = NuevaCarpeta();
+        string cer = Path.Combine(carpeta, "prueba.cer");
+        File.Copy(Path.Combine(Base, "prueba.cer"), cer);
+        TimbrarCFDI_FD cancelacion = new TimbrarCFDI_FD(cadena + Credenciales + "RutaCer=" + cer + "|RutaKey=" + Path.Combine(carpeta, "falta.key") + "|Uuid=" + Guid.NewGuid());
+        cancelar(cancelacion);
+        Assert.Contains("falta.key", cancelacion.DescripcionError);
+        new FileStream(cer, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+    }
+
     [Fact]
     public void Timbrar_EscribeElCFDITimbradoConLaAddendaYRegistraElXmlAntes()
     {
@@ -107,6 +119,7 @@ public class TrabajosTests
         Assert.Contains("<UUID>" + uuid + "</UUID>", ack);
 
         Assert.Contains("<EstatusUUID>202</EstatusUUID>", Cancelar40(carpeta, uuid));
+        SinLlaveCierraElCertificado("Accion=CANCELAR|UsarFirmaSat=1|", c => c.AsignarAccion());
     }
 
     [Fact]
@@ -119,6 +132,7 @@ public class TrabajosTests
 
         Assert.Equal("", cancelacion.DescripcionError);
         Assert.Contains("<EstatusUUID>202</EstatusUUID>", Cancelar40(carpeta, uuid));
+        SinLlaveCierraElCertificado("Accion=CANCELAR|ModoPruebas=1|", c => c.AsignarAccion());
     }
 
     [Fact]
@@ -139,6 +153,7 @@ public class TrabajosTests
         Assert.StartsWith("UUID ", desconocido.DescripcionError);
         Assert.EndsWith("no existe para el emisor EKU9003173C9", desconocido.DescripcionError);
         Assert.Equal("", desconocido.Ack);
+        SinLlaveCierraElCertificado("", c => c.cancelaCFDiAnt());
     }
 
     [Fact]

@@ -314,9 +314,8 @@ public class TimbrarCFDI_FD
             FileStream fsKey = null;
 
             fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
-
             byte[] _cerBytes = ArchivoEnByte(fsCer);
+            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] _keyBytes = ArchivoEnByte(fsKey);
 
             WSCancelCFDi33.accesos oAcceso = new WSCancelCFDi33.accesos();
@@ -432,9 +431,8 @@ public class TimbrarCFDI_FD
             FileStream fsKey = null;
 
             fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
-
             byte[] cerBytes = ArchivoEnByte(fsCer);
+            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] keyBytes = ArchivoEnByte(fsKey);
 
             respAuth = Serv.Autenticar(mUser, mpwd);
@@ -492,9 +490,8 @@ public class TimbrarCFDI_FD
             FileStream fsCer = null;
             FileStream fsKey = null;
             fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
-
             byte[] cerBytes = ArchivoEnByte(fsCer);
+            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] keyBytes = ArchivoEnByte(fsKey);
             string[] uuidArray = new string[] { mUuid };
             solicitud.folios = uuidArray;
