@@ -5,7 +5,6 @@ using System.Net.Security;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using Modulo;
-using MeltaRel.WSCancelCFDi33;
 using Log.Service.Contract.Constants;
 using Log.Service.Manager;
 
@@ -185,8 +184,8 @@ public class TimbrarCFDI_FD
 
         
         WSForcogsaService Serv = new WSForcogsaService(rutaTimbradoDestino);
-        wsAutenticarResponse respAuth = new wsAutenticarResponse();
-        wsTimbradoResponse respTimbrado = new wsTimbradoResponse();
+        wsAutenticarResponse respAuth;
+        wsTimbradoResponse respTimbrado;
 
         rutaInXml = mRutaArchivo;
         // Same folder and base name as the input, with the extension forced to .xml, e.g.
@@ -288,8 +287,7 @@ public class TimbrarCFDI_FD
             }
 
             WSCancelCFDi33.WSCancelacion40Service oCanc = new WSCancelCFDi33.WSCancelacion40Service();
-            WSCancelCFDi33.wsCancelacionResponse respCanc = new WSCancelCFDi33.wsCancelacionResponse();
-            WSCancelCFDi33.folio folio = new folio();
+            WSCancelCFDi33.wsCancelacionResponse respCanc;
             string rutaCancelaTimbradoDestino;
             
             if (mModoPruebas)
@@ -310,12 +308,9 @@ public class TimbrarCFDI_FD
             // Today has no time of day, so this string always ends in T00:00:00.
             string la_fecha = hoy.ToString("yyyy-MM-dd HH:mm:ss").Replace(' ', 'T');
 
-            FileStream fsCer = null;
-            FileStream fsKey = null;
-
-            fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
+            FileStream fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
             byte[] _cerBytes = ArchivoEnByte(fsCer);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
+            FileStream fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] _keyBytes = ArchivoEnByte(fsKey);
 
             WSCancelCFDi33.accesos oAcceso = new WSCancelCFDi33.accesos();
@@ -420,19 +415,16 @@ public class TimbrarCFDI_FD
             if (mModoPruebas) rutaTimbradoDestino = mRutaTimbrarPruebas; else rutaTimbradoDestino = mRutaTimbrarProd;
 
             WSForcogsaService Serv = new WSForcogsaService(rutaTimbradoDestino);
-            wsAutenticarResponse respAuth = new wsAutenticarResponse();
-            wsCancelacionResponse respCanc = new wsCancelacionResponse();
+            wsAutenticarResponse respAuth;
+            wsCancelacionResponse respCanc;
 
             string[] uuidArray = new string[] { mUuid };
             var now = DateTime.Today;
             string fecha = now.ToString("yyyy-MM-dd HH:mm:ss").Replace(' ', 'T');
 
-            FileStream fsCer = null;
-            FileStream fsKey = null;
-
-            fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
+            FileStream fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
             byte[] cerBytes = ArchivoEnByte(fsCer);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
+            FileStream fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] keyBytes = ArchivoEnByte(fsKey);
 
             respAuth = Serv.Autenticar(mUser, mpwd);
@@ -487,11 +479,9 @@ public class TimbrarCFDI_FD
                 Serv = new wscancelaretenciones(mRutaRetCancelarProd);
 
             var solicitud = new requestCancel1();
-            FileStream fsCer = null;
-            FileStream fsKey = null;
-            fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
+            FileStream fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
             byte[] cerBytes = ArchivoEnByte(fsCer);
-            fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
+            FileStream fsKey = new FileStream(mRutaKey, FileMode.Open, FileAccess.Read);
             byte[] keyBytes = ArchivoEnByte(fsKey);
             string[] uuidArray = new string[] { mUuid };
             solicitud.folios = uuidArray;
