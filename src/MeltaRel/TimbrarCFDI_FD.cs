@@ -419,8 +419,8 @@ public class TimbrarCFDI_FD
             wsCancelacionResponse respCanc;
 
             string[] uuidArray = new string[] { mUuid };
-            var now = DateTime.Today;
-            string fecha = now.ToString("yyyy-MM-dd HH:mm:ss").Replace(' ', 'T');
+            var hoy = DateTime.Today;
+            string fecha = hoy.ToString("yyyy-MM-dd HH:mm:ss").Replace(' ', 'T');
 
             FileStream fsCer = new FileStream(mRutaCer, FileMode.Open, FileAccess.Read);
             byte[] cerBytes = ArchivoEnByte(fsCer);
